@@ -22,7 +22,7 @@ namespace GateCreator
         
         /// <summary>
         /// Reads the template from the working directory. On any failure it shows a message and
-        /// returns "", and callers carry on with that empty text.
+        /// returns null, so that callers stop.
         /// </summary>
         public static string lire_fichier()
         {
@@ -36,7 +36,7 @@ namespace GateCreator
             }
             catch
             {
-                lecture = "";
+                lecture = null;
                 MessageBox.Show("Error : porteModele.vmf don't exist, can't create a prefab...");
             }
             return lecture;
@@ -44,8 +44,7 @@ namespace GateCreator
         
 
         /// <summary>
-        /// Overwrites any existing file called nom. Write errors are swallowed, so a failed write
-        /// gives the user no message.
+        /// Overwrites any existing file called nom. A failed write shows a message naming the file.
         /// </summary>
         public static void ecrire_config(string contenu, string nom)
         {
@@ -57,7 +56,7 @@ namespace GateCreator
                 sw.Write(copie); //Notre fameux texte qu'on ?crit dans le document texte.
                 sw.Close();
             }
-            catch (Exception) { }
+            catch (Exception) { MessageBox.Show("Error : can't write " + nom + "..."); }
         }
 
 
@@ -77,6 +76,7 @@ namespace GateCreator
         {
             // Read once here; every gate's prefab below is made from this same template text.
             string fichier = lire_fichier(); //modele de porte original
+            if (fichier == null) return; // lire_fichier has shown the message; nothing is written.
 
             string fich = "info\r\n{\r\n\r\n"; //nouveau fichier avec toutes les portes a la suite
 
