@@ -111,7 +111,7 @@ namespace GateCreator
                 
 
                 // For example, output name "base" and gate 3 give "base_gate_3.vmf".
-                string ficherz = file + "_gate_" + i + ".vmf";
+                string nom_prefab = file + "_gate_" + i + ".vmf";
 
                 // Checks are made per gate inside the loop. Prefabs for earlier gates are already
                 // on disk when a later gate fails, and the summary .txt is then never written.
@@ -130,8 +130,8 @@ namespace GateCreator
                 if (txt != "")
                 {
                         // The group id is 10 + i, so gate 1 gets 11 and gate 5 gets 15.
-                        string fazef = fichier.Replace("***IDGROUP***", "" + (10 + i)).Replace("***FOND_STARGATE***", "fond_stargate" + i).Replace("***GATEADDR***", txt.ToLower());
-                        ecrire_config(fazef, ficherz); //on cree le fichier!
+                        string prefab = fichier.Replace("***IDGROUP***", "" + (10 + i)).Replace("***FOND_STARGATE***", "fond_stargate" + i).Replace("***GATEADDR***", txt.ToLower());
+                        ecrire_config(prefab, nom_prefab); //on cree le fichier!
                 }
 
                 if (txt != "") //verifier si la porte n'est pas vide, si vide laisser les chevrons vides.
